@@ -28,7 +28,7 @@ public class Program {
 	}
 
 	static void ShowLands() {
-		for (int id = 0; id < 3; id++) Debug.Log("plot " + id + ": " + ES2.store["prefabIds.bytes?tag=id" + id] + " " + ES2.store["flag.bytes?tag=id" + id] + " " + ES2.store["yRot.bytes?tag=id" + id]);
+		for (int id = 0; id < 3; id++) Debug.Log("plot " + id + ": " + ES2.store["FileprefabIds.bytes?tag=id" + id] + " " + ES2.store["Fileflag.bytes?tag=id" + id] + " " + ES2.store["FileyRot.bytes?tag=id" + id]);
 		foreach (GameObject g in GameObject.scene) if (g.name.EndsWith("(Clone)")) Debug.Log("spawned " + g.name + " at " + g.transform.position + " turned to " + g.transform.eulerAngles.y);
 	}
 

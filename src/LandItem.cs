@@ -20,7 +20,7 @@ public class LandItem : MonoBehaviour {
 		landItem = new LandItem();
 		yield return new WaitForSeconds(.5f);
 		ES2Settings settings = new ES2Settings();
-        settings.saveLocation = ES2Settings.SaveLocation.PlayerPrefs;
+        settings.saveLocation = ES2Settings.SaveLocation.File;
 		
         // Each plot owns one tag per file, so plot 25 reads "prefabIds.bytes?tag=id25".
         string queryPrefab = "prefabIds.bytes?" + "tag=id" + id.ToString();
