@@ -64,11 +64,11 @@ public class LandItem : MonoBehaviour {
         string queryFlag = "flag.bytes?" + "tag=id" + id.ToString();
 		string queryyRot = "yRot.bytes?" + "tag=id" + id.ToString();
 		
-		Item editItem1 = editItem.GetComponent<Item>();
+		Item item = editItem.GetComponent<Item>();
 		// Rotation is stored in whole degrees, so 89.6 becomes 90.
 		int height = (int)Mathf.Round(editItem.transform.eulerAngles.y);
 
-		prefabId = editItem1.prefId;
+		prefabId = item.prefId;
 		yRot  = height;
 		flag = true;
 		ES2.Save(prefabId ,queryPrefab);
@@ -89,10 +89,10 @@ public class LandItem : MonoBehaviour {
         string queryFlag = "flag.bytes?" + "tag=id" + id.ToString();
 		string queryyRot = "yRot.bytes?" + "tag=id" + id.ToString();
 		
-		Item editItem1 = editItem.GetComponent<Item>();
+		Item item = editItem.GetComponent<Item>();
 		int height = (int)Mathf.Round(editItem.transform.eulerAngles.y);
 
-		prefabId = editItem1.prefId;
+		prefabId = item.prefId;
 		yRot  = height;
 		flag = true;
 		ES2.Save(prefabId ,queryPrefab);
