@@ -66,10 +66,10 @@ public class LandItem : MonoBehaviour {
 		
 		Item item = editItem.GetComponent<Item>();
 		// Rotation is stored in whole degrees, so 89.6 becomes 90.
-		int height = (int)Mathf.Round(editItem.transform.eulerAngles.y);
+		int yAngle = (int)Mathf.Round(editItem.transform.eulerAngles.y);
 
 		prefabId = item.prefId;
-		yRot  = height;
+		yRot  = yAngle;
 		flag = true;
 		ES2.Save(prefabId ,queryPrefab);
 		ES2.Save(flag,queryFlag);
@@ -90,10 +90,10 @@ public class LandItem : MonoBehaviour {
 		string queryyRot = "yRot.bytes?" + "tag=id" + id.ToString();
 		
 		Item item = editItem.GetComponent<Item>();
-		int height = (int)Mathf.Round(editItem.transform.eulerAngles.y);
+		int yAngle = (int)Mathf.Round(editItem.transform.eulerAngles.y);
 
 		prefabId = item.prefId;
-		yRot  = height;
+		yRot  = yAngle;
 		flag = true;
 		ES2.Save(prefabId ,queryPrefab);
 		ES2.Save(flag,queryFlag);
