@@ -50,8 +50,8 @@ public class LandItem : MonoBehaviour {
 		// A true flag marks the plot as occupied, so its saved item is respawned and turned to
 		// yRot over one second.
 		if(flag) {
-			AllItems allItem = FindObjectOfType<AllItems>();
-			Item myItemToSpawn = allItem.getByPrefId(prefabId);
+			AllItems allItems = FindObjectOfType<AllItems>();
+			Item myItemToSpawn = allItems.getByPrefId(prefabId);
 			GameObject spawnedItem = Instantiate(myItemToSpawn.gameObject, transform.position, Quaternion.identity) as GameObject;
 			iTween.RotateTo(spawnedItem, iTween.Hash("y",yRot, "time",1f));
 		}
